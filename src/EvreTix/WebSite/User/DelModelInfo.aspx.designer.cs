@@ -1,0 +1,6 @@
+namespace EvreTix.WebSite.User
+{
+    public partial class DelModelInfo
+    {
+    }
+}

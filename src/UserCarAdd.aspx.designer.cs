@@ -1,0 +1,3 @@
+public partial class User_Info_UserCarAdd
+{
+}
