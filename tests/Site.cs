@@ -22,6 +22,9 @@ namespace EvreTix.Tests
         readonly HttpClient http = new HttpClient(new HttpClientHandler { UseCookies = false, AllowAutoRedirect = false });
         int port;
 
+        /// <summary>The web root.</summary>
+        public readonly string Root;
+
         public Site()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -29,6 +32,7 @@ namespace EvreTix.Tests
             port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            Root = root + "/src/EvreTix/WebSite";
             ProcessStartInfo psi = new ProcessStartInfo("bash", "\"" + root + "/run.sh\"") { UseShellExecute = false };
             psi.EnvironmentVariables["PORT"] = port.ToString();
             psi.EnvironmentVariables["EVRETIX_DB"] = db;
