@@ -46,7 +46,7 @@ public partial class User_Info_ExchangeDP : System.Web.UI.Page
         if (exp > 0 && myuser.Purse >= exp)
         {
             double dummypurse_I = exp * SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse / SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney;
-            myuser.Purse = (int)(myuser.Purse - exp);
+            myuser.Purse = myuser.Purse - exp;
             myuser.DummyPurse = myuser.DummyPurse + dummypurse_I;
             if (buser.UpDateUser(myuser))
             {

@@ -29,12 +29,12 @@ namespace EvreTix.Tests
         [Fact]
         public void ExchangeDPTurnsMoneyIntoDummyPurse()
         {
-            int u = site.AddUser("Purse", 50);
+            int u = site.AddUser("Purse", 50.5);
             string page = site.Get("/User/Info/ExchangeDP.aspx", u);
             Assert.Contains("资金1元/虚拟钱包2元", page);
             string done = site.Post("/User/Info/ExchangeDP.aspx", u, page, "TxtExp", "10", "EBtnSubmit", "兑换");
             Assert.Contains("使用资金兑换虚拟钱包金额成功！", done);
-            Assert.Equal(40, site.Num("SELECT Purse FROM Users WHERE UserID=@0", u));
+            Assert.Equal(40.5, site.Num("SELECT Purse FROM Users WHERE UserID=@0", u));
             Assert.Equal(20, site.Num("SELECT DummyPurse FROM Users WHERE UserID=@0", u));
             Assert.Equal(-10, site.Num("SELECT Score FROM UserExpDomP WHERE UserID=@0", u));
             Assert.Equal(20, site.Num("SELECT BidPrice FROM CompleteHistory WHERE UserId=@0", u));
