@@ -55,7 +55,7 @@ public partial class User_Info_BuyPaibao : System.Web.UI.Page
             mu.DummyPurse = mu.DummyPurse + WebMoney;
             ull.UpDateUser(mu);
             B_CompleteHistory bch = new B_CompleteHistory();
-            M_CompleteHistory mch = new M_CompleteHistory() { AddTime = DateTime.Now, CouType = "充值", BidPrice = WebMoney, BidType = 1, ComeType = 0, Remark = "使用" + num + "元充值" + WebMoney + "宝点" };
+            M_CompleteHistory mch = new M_CompleteHistory() { AddTime = DateTime.Now, CouType = "充值", BidPrice = WebMoney, BidType = 1, ComeType = 0, Remark = "使用" + Money + "元充值" + WebMoney + "宝点" };
             mch.UserId = ull.GetLogin().UserID;
             bch.GetInsert(mch);
             Response.Write("<script>alert('购买成功!');location.href='MyPaibao.aspx';</script>");

@@ -79,7 +79,7 @@ public partial class User_Info_JobsView : System.Web.UI.Page
 
             dtInfo = buser.GetUserModeInfo(modelConfig.TableName, id, 999);
             DataTable dataTable = bfield.SelectTableName(modelConfig.TableName, "id=" + id + "");
-            if (dtInfo != null && dtInfo.Rows.Count > 0)
+            if (dtInfo != null && dtInfo.Rows.Count > 0 && DataConverter.CLng(dtInfo.Rows[0]["UserID"]) == mu.UserID)
             {
                 foreach (DataColumn dataColumn in dtInfo.Columns)
                 {
@@ -89,11 +89,11 @@ public partial class User_Info_JobsView : System.Web.UI.Page
                         if (dataColumn.ColumnName == row["FieldName"].ToString() && !string.IsNullOrEmpty(dtInfo.Rows[0][dataColumn.ColumnName].ToString()))
                         {
                             haveValueModelFieldCount++;
-                            Literal1.Text = Literal1.Text + "<tr><td align=\"center\">" + row["FieldAlias"] + "</td><td align=\"left\">" + dataTable.Rows[0][row["FieldName"].ToString()] + "</td></tr>";
+                            Literal1.Text = Literal1.Text + "<tr><td align=\"center\">" + row["FieldAlias"] + "</td><td align=\"left\">" + HttpUtility.HtmlEncode(dataTable.Rows[0][row["FieldName"].ToString()].ToString()) + "</td></tr>";
                         }
                     }
                 }
-                float percent = DataConverter.CFloat(haveValueModelFieldCount) / DataConverter.CFloat(modelFieldCount) * 100;
+                float percent = DataConverter.CFloat(haveValueModelFieldCount) / Math.Max(DataConverter.CFloat(modelFieldCount), 1) * 100;
                 Label5.Text = "信息添加比例为"+percent.ToString("f2") + "%";
             }
         }
@@ -105,6 +105,7 @@ public partial class User_Info_JobsView : System.Web.UI.Page
     private DataTable ShowGrid()
     {
         DataTable dt = this.bfield.GetModelFieldList(DataConverter.CLng(HdnModelID.Value)).Tables[0];
+        DataTable viewDt = dt.Clone();
         foreach (DataRow row in dt.Rows)
         {
             if (DataConverter.CBool(row["IsView"].ToString()))
@@ -115,9 +116,10 @@ public partial class User_Info_JobsView : System.Web.UI.Page
                 column.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
                 column.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
                 column.HtmlEncode = false;
+                viewDt.ImportRow(row);
             }
         }
-        return dt;
+        return viewDt;
     }
 
 

@@ -101,7 +101,7 @@ public partial class User_Info_Jobview : System.Web.UI.Page
                     }
                     DetailsView1.DataSource = dt.DefaultView;
                     DetailsView1.DataBind();
-                    float n = DataConverter.CFloat(num) / DataConverter.CFloat(count) * 100;
+                    float n = DataConverter.CFloat(num) / Math.Max(DataConverter.CFloat(count), 1) * 100;
                     Label5.Text = "信息添加比例为" + n.ToString("f2") + "%";
                     Label1.Text = "<a href=\"" + ("EditModelInfo.aspx?ModelID=" + HdnModelID.Value.ToString()) + "\">修改</a>";
                 }
@@ -139,7 +139,7 @@ public partial class User_Info_Jobview : System.Web.UI.Page
             bf.HeaderStyle.Width = Unit.Percentage(DataConverter.CDouble(dr["ShowWidth"]));
             bf.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
             bf.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
-            bf.HtmlEncode = false;
+            bf.HtmlEncode = true;
             dfc.Add(bf);
         }
         return dt; //返回数据集的数据表

@@ -304,17 +304,18 @@ public partial class User_Info_MyGetMoney : System.Web.UI.Page
         mex.Score = fMuNey;
         mex.OperatorIP = Request.UserHostAddress;
         mex.HisTime = System.DateTime.Now;
-        B_History.GetInsert(mex);
         if (b)
         {
             bool bvl = binv.GetUpdateSet(mu.UserID, 1);
             if (bvl)
             {
+                B_History.GetInsert(mex);
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('转入成功!')</script>");
                 Bind();
             }
             else
             {
+                buser.AddPurse(mu.UserID, -fMuNey);
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('转入失败!')</script>");
             }
         }

@@ -20,7 +20,7 @@ public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
             GetPage();
             hfid.Value = ID.ToString();
             M_UserRecei MUR = buserr.GetSelect(ID);
-            if (MUR != null && MUR.ID > 0)
+            if (MUR != null && MUR.ID > 0 && MUR.UserID == ut.GetLogin().UserID)
             {
                 Label1.Text = "修改地址薄";
                 Button1.Text = "修改地址薄";

@@ -30,15 +30,14 @@ public partial class User_Info_UserDeducExp : System.Web.UI.Page
                             }
                             else
                             {
-                                buser.DelExp(mu.UserID, mnode.DeducUserExp);//将积分删除掉
-                                dow();
+                                dow(mu.UserID, mnode.DeducUserExp);
                                 return;
                             }
                         }
                     }
                     else
                     {
-                        dow();
+                        dow(0, 0);
                         return;
                     }
                 }
@@ -55,18 +54,19 @@ public partial class User_Info_UserDeducExp : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// 文件下载
+    /// 文件下载（~/UploadFiles/ 里的文件），下载时扣除用户的积分
     /// </summary>
-    private void dow()
+    private void dow(int userID, int exp)
     {
         string url = Request.QueryString["Url"];
-        if (url != "")
+        if (!string.IsNullOrEmpty(url))
         {
             //服务器上的路径在这里
             string path = Server.MapPath(url);
             FileInfo fi = new FileInfo(path);
-            if (fi.Exists)
+            if (fi.Exists && fi.FullName.StartsWith(Server.MapPath("~/UploadFiles") + Path.DirectorySeparatorChar))
             {
+                buser.DelExp(userID, exp);//将积分删除掉
                 Response.Clear();
                 Response.AddHeader("Content-Disposition", "attachment; filename=" + Server.UrlEncode(fi.Name));
                 Response.AddHeader("Content-Length", fi.Length.ToString());

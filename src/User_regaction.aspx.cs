@@ -57,13 +57,13 @@ public partial class User_user_regaction : System.Web.UI.Page
         model.CustomquestionOne = txtz1.Text;
         model.Customquestiontwo = txtz2.Text;
         model.CustomquestionOnethree = txtz3.Text;
-        bool a = info.AddAnswer(model);
         if (dropq1.SelectedValue == "请选择一个问题" || dropq2.SelectedValue == "请选择一个问题" || dropq3.SelectedValue == "请选择一个问题")
         {
             function.JsAlert("请选择问题", "User_regaction.aspx");
         }
         else
         {
+            bool a = info.AddAnswer(model);
             if (a)
             {
                 function.JsAlert("添加成功！", "../User_HeadPhoto.aspx");

@@ -10,18 +10,19 @@ namespace EvreTix.Tests
         readonly string table = "M_Job" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly int model, multiModel, user, record;
 
-        /// <summary>A model (its own table with the fields Title and Age), a multi-record model, a group naming both, and a user of it with one row.</summary>
+        /// <summary>A model (its own table with the fields Title, Age and the hidden Note), a multi-record model, a group naming both, and a user of it with one row.</summary>
         public ModelInfoTests(Site site)
         {
             this.site = site;
-            site.Exec("CREATE TABLE " + table + " (ID INTEGER PRIMARY KEY, UserID INTEGER, Title TEXT, Age TEXT)");
+            site.Exec("CREATE TABLE " + table + " (ID INTEGER PRIMARY KEY, UserID INTEGER, Title TEXT, Age TEXT, Note TEXT)");
             model = site.Insert("Model", "ModelName", "简历", "TableName", table, "MultiFlag", false);
             multiModel = site.Insert("Model", "ModelName", "作品", "TableName", table, "MultiFlag", true);
             site.Insert("ModelField", "ModelID", model, "FieldName", "Title", "FieldAlias", "职位", "ShowWidth", 30);
             site.Insert("ModelField", "ModelID", model, "FieldName", "Age", "FieldAlias", "年龄", "ShowWidth", 30);
+            site.Insert("ModelField", "ModelID", model, "FieldName", "Note", "FieldAlias", "备注", "IsView", false);
             int group = site.Insert("UserGroup", "GroupName", "会员", "GroupModel", model + "," + multiModel);
             user = site.AddUser("GroupID", group);
-            record = site.Insert(table, "UserID", user, "Title", "工程师", "Age", "");
+            record = site.Insert(table, "UserID", user, "Title", "<b>工程师</b>", "Age", "", "Note", "内部");
         }
 
         [Fact]
@@ -29,9 +30,9 @@ namespace EvreTix.Tests
         {
             string page = site.Get("/User/Info/Jobview.aspx?ModelID=" + model, user);
             Assert.Contains("<li>简历</li><li><a href=\"ModelInfoList.aspx?ModelID=" + multiModel + "\">作品</a></li>", page);
-            Assert.Matches("职位</td><td[^>]*>工程师</td>", page);
+            Assert.Matches("职位</td><td[^>]*>&lt;b&gt;工程师&lt;/b&gt;</td>", page);
             Assert.Contains("年龄</td>", page);
-            Assert.Contains("信息添加比例为50.00%", page);
+            Assert.Contains("信息添加比例为66.67%", page);
             Assert.Contains(">修改</a>", page);
 
             int other = site.AddUser("GroupID", site.Scalar("SELECT GroupID FROM Users WHERE UserID=@0", user));
@@ -47,15 +48,21 @@ namespace EvreTix.Tests
             string page = site.Get("/User/Info/JobsView.aspx?ModelID=" + multiModel + "&ID=" + record, user);
             Assert.Contains("<li><a href=\"EditModelInfo.aspx?ModelID=" + model + "\">简历</a></li><li>作品</li>", page);
             page = site.Get("/User/Info/JobsView.aspx?ModelID=" + model + "&ID=" + record, user);
-            Assert.Contains("<tr><td align=\"center\">职位</td><td align=\"left\">工程师</td></tr>", page);
+            Assert.Contains("<tr><td align=\"center\">职位</td><td align=\"left\">&lt;b&gt;工程师&lt;/b&gt;</td></tr>", page);
             Assert.DoesNotContain("年龄", page);
+            Assert.DoesNotContain("备注", page);
             Assert.Contains("信息添加比例为50.00%", page);
+            Assert.DoesNotContain("工程师", site.Get("/User/Info/JobsView.aspx?ModelID=" + model + "&ID=" + record, site.AddUser()));
         }
 
         [Fact]
         public void DelModelInfoRemovesTheRecordFromTheList()
         {
-            var answer = site.Send("/User/DelModelInfo.aspx?ModelID=" + model + "&ID=" + record, user);
+            string url = "/User/DelModelInfo.aspx?ModelID=" + model + "&ID=" + record;
+            Assert.EndsWith("/User/Login.aspx", site.Send(url, 0).Headers.Location.OriginalString);
+            site.Send(url, site.AddUser());
+            Assert.Equal(1, site.Num("SELECT COUNT(*) FROM " + table));
+            var answer = site.Send(url, user);
             Assert.EndsWith("/User/ModelInfoList.aspx?ModelID=" + model, answer.Headers.Location.OriginalString);
             Assert.Equal(0, site.Num("SELECT COUNT(*) FROM " + table));
             Assert.Contains(">添加</a>", site.Get("/User/Info/Jobview.aspx?ModelID=" + model, user));

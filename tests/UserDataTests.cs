@@ -42,6 +42,12 @@ namespace EvreTix.Tests
             Assert.Contains("<script>Secc();</script>", site.Post(url + "?id=" + id, u, page, "txtName", "张三", "ddlProvince", "44", "ddlCity", "4401",
                 "phoneSection", "020", "phone", "7654321", "Button1", "修改地址薄"));
             Assert.Equal("广东 广州|020-7654321|1", site.Scalar("SELECT Provinces||'|'||phone||'|'||isDefault FROM UserRecei WHERE ID=@0", id));
+
+            int other = site.AddUser();
+            page = site.Get(url + "?id=" + id, other);
+            Assert.DoesNotContain("value=\"7654321\"", page);
+            Assert.Contains("<script>Seccerr();</script>", site.Post(url + "?id=" + id, other, page, "ddlProvince", "44", "txtMobile", "139", "Button1", "添加地址薄"));
+            Assert.Equal("广东 广州|020-7654321|1", site.Scalar("SELECT Provinces||'|'||phone||'|'||isDefault FROM UserRecei WHERE ID=@0", id));
         }
 
         [Fact]
@@ -56,6 +62,7 @@ namespace EvreTix.Tests
             Assert.Contains("name=\"txtz1\"", page);
 
             Assert.Contains("alert('请选择问题')", site.Post(url, u, page, "dropq1", "我的出生地是？", "dropq2", "我母亲的名字是？", "Button1", "提交"));
+            Assert.Equal(0, site.Num("SELECT COUNT(*) FROM Game_GuserInfo WHERE Uid=@0", u));
             string done = site.Post(url, u, page, "dropq1", "我自己编写密码提示问题", "txtz1", "我的车？", "txta1", "红色",
                 "dropq2", "我母亲的名字是？", "txta2", "李", "dropq3", "我的小学校名是？", "txta3", "一小", "Button1", "提交");
             Assert.Contains("alert('添加成功！')", done);
@@ -77,7 +84,9 @@ namespace EvreTix.Tests
         [Fact]
         public void UserDeducExpChargesExpForADownload()
         {
-            const string file = "/User/Command/SystemData.xml";
+            const string file = "/UploadFiles/SystemData.xml";
+            Directory.CreateDirectory(site.Root + "/UploadFiles");
+            File.Copy(site.Root + "/User/Command/SystemData.xml", site.Root + file, true);
             byte[] bytes = File.ReadAllBytes(site.Root + file);
             int u = site.AddUser("UserExp", 15);
             int paid = site.Insert("Node", "NodeName", "下载", "DeducUserExp", 10), free = site.Insert("Node", "NodeName", "免费");
@@ -92,7 +101,10 @@ namespace EvreTix.Tests
             Assert.Equal(bytes, site.Send("/User/Info/UserDeducExp.aspx?NodeID=" + free + "&Url=" + file, u).Content.ReadAsByteArrayAsync().Result);
             Assert.Equal(5, site.Num("SELECT UserExp FROM Users WHERE UserID=@0", u));
             Assert.Contains("节点不存在", site.Get("/User/Info/UserDeducExp.aspx?NodeID=99999&Url=" + file, u));
-            Assert.Contains("该文件不存在", site.Get("/User/Info/UserDeducExp.aspx?NodeID=" + free + "&Url=/none.txt", u));
+            Assert.Contains("该文件不存在", site.Get("/User/Info/UserDeducExp.aspx?NodeID=" + paid + "&Url=/Web.config", site.AddUser("UserExp", 15)));
+            Assert.Contains("该文件不存在", site.Get("/User/Info/UserDeducExp.aspx?NodeID=" + paid + "&Url=/UploadFiles/none.txt", u = site.AddUser("UserExp", 15)));
+            Assert.Equal(15, site.Num("SELECT UserExp FROM Users WHERE UserID=@0", u));
+            Directory.Delete(site.Root + "/UploadFiles", true);
         }
     }
 }

@@ -23,18 +23,23 @@ namespace EvreTix.Tests
             Assert.Contains(">2<", point);
             Assert.Contains("使用积分20分兑换2点点券", point);
             Assert.Contains("<span id=\"LblOperator\">" + name + "<", point);
+
+            int other = site.AddUser();
+            Assert.DoesNotContain("使用积分", site.Get("/User/Info/ViewExpHis.aspx?PID=" + site.Scalar("SELECT ID FROM UserExpHis WHERE UserID=@0", u), other));
+            Assert.DoesNotContain("使用积分", site.Get("/User/Info/ViewPointHis.aspx?PID=" + site.Scalar("SELECT ID FROM PointTrans WHERE UserID=@0", u), other));
         }
 
         [Fact]
         public void PeriodHistoryRowIsShown()
         {
             int u = site.AddUser();
-            int id = site.Insert("ValidityPeriod", "Operator", u, "OperatorIP", "127.0.0.9", "DayCount", 30, "PDetail", "续期30天", "OperDate", "2026-05-01 08:30:00");
+            int id = site.Insert("ValidityPeriod", "UserID", u, "Operator", u, "OperatorIP", "127.0.0.9", "DayCount", 30, "PDetail", "续期30天", "OperDate", "2026-05-01 08:30:00");
             string page = site.Get("/User/Info/ViewPeriodHis.aspx?PID=" + id, u);
             Assert.Contains("127.0.0.9", page);
             Assert.Contains(">30<", page);
             Assert.Contains("续期30天", page);
             Assert.Contains("05/01/2026 08:30:00", page);
+            Assert.DoesNotContain("续期30天", site.Get("/User/Info/ViewPeriodHis.aspx?PID=" + id, site.AddUser()));
         }
 
         [Fact]

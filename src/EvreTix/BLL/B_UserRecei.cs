@@ -19,8 +19,8 @@ namespace EvreTix.BLL
 
         public bool GetUpdate(M_UserRecei info)
         {
-            return SqlHelper.Execute("UPDATE UserRecei SET ReceivName=@0, Provinces=@1, Street=@2, Zipcode=@3, phone=@4, MobileNum=@5, Email=@6, isDefault=@7 WHERE ID=@8",
-                info.ReceivName, info.Provinces, info.Street, info.Zipcode, info.phone, info.MobileNum, info.Email, info.isDefault, info.ID) > 0;
+            return SqlHelper.Execute("UPDATE UserRecei SET ReceivName=@0, Provinces=@1, Street=@2, Zipcode=@3, phone=@4, MobileNum=@5, Email=@6, isDefault=@7 WHERE ID=@8 AND UserID=@9",
+                info.ReceivName, info.Provinces, info.Street, info.Zipcode, info.phone, info.MobileNum, info.Email, info.isDefault, info.ID, info.UserID) > 0;
         }
 
         /// <summary>

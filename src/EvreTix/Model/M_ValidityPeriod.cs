@@ -4,6 +4,7 @@ namespace EvreTix.Model
 {
     public class M_ValidityPeriod
     {
+        public int UserID { get; set; }
         public int Operator { get; set; }
         public string OperatorIP { get; set; }
         public int DayCount { get; set; }

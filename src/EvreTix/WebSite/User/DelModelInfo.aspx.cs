@@ -28,10 +28,12 @@ namespace EvreTix.WebSite.User
         {
             if (!Page.IsPostBack)
             {
+                buser.CheckIsLogin();
                 int ModelID = string.IsNullOrEmpty(Request.QueryString["ModelID"]) ? 0 : DataConverter.CLng(Request.QueryString["ModelID"]);
                 int ID = string.IsNullOrEmpty(Request.QueryString["ID"]) ? 0 : DataConverter.CLng(Request.QueryString["ID"]);
                 M_ModelInfo mim = bmodel.GetModelById(ModelID);
-                buser.DelModelInfo2(mim.TableName, ID, 1);
+                if (buser.GetUserModeInfo(mim.TableName, ID, 1).Select("UserID=" + buser.GetLogin().UserID).Length > 0)
+                    buser.DelModelInfo2(mim.TableName, ID, 1);
                 Response.Redirect("ModelInfoList.aspx?ModelID=" + ModelID.ToString());
             }
 

@@ -105,12 +105,12 @@ namespace EvreTix.WebSite.User
                 }
                 else
                 {
-                    function.WriteErrMsg("输入的资金额不正确，或你的资金不足", "/User/Info/ExchangePeriod.aspx");
+                    function.WriteErrMsg("输入的资金额不正确，或你的资金不足", "/User/ExchangePoint.aspx");
                 }
             }
             if (RblExp.Checked)
             {
-                double expch = DataConverter.CDouble(TxtExp.Text);
+                double expch = Math.Floor(DataConverter.CDouble(TxtExp.Text));
                 if (expch > 0 && mu.UserExp >= expch)
                 {
                     double ppoint = (expch * SiteConfig.UserConfig.UserExpExchangePointByPoint / SiteConfig.UserConfig.UserExpExchangePointByExp);
@@ -141,7 +141,7 @@ namespace EvreTix.WebSite.User
                 }
                 else
                 {
-                    function.WriteErrMsg("输入的积分额不正确，或你的积分不足", "/User/Info/ExchangePeriod.aspx");
+                    function.WriteErrMsg("输入的积分额不正确，或你的积分不足", "/User/ExchangePoint.aspx");
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace EvreTix.WebSite.User.Info
                     return;
                 }
                 M_UserExpHis edhi = B_History.GetExpHis(ID);
-                RepNodeBind(edhi);
+                if (edhi.UserID == mu.UserID) RepNodeBind(edhi);
 
             }
 

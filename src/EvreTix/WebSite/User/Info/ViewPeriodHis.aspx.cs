@@ -28,7 +28,7 @@ namespace EvreTix.WebSite.User.Info
                 else
                 {
                     EvreTix.Model.M_ValidityPeriod mvinfo = B_History.GetPeriodHis(philid);
-                    RepNodeBind(mvinfo);
+                    if (mvinfo.UserID == mu.UserID) RepNodeBind(mvinfo);
                 }
             }
         }

@@ -30,7 +30,7 @@ namespace EvreTix.WebSite.User.Info
                     return;
                 }
                 M_PointTrans pHis = B_History.GetPointHis(id);
-                RepNodeBind(pHis);
+                if (pHis.UserID == myuser.UserID) RepNodeBind(pHis);
             }
         }
 
