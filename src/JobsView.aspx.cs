@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using EvreTix.BLL;
 using EvreTix.Common;
 using EvreTix.Components;
-using System.Security.Cryptography;
 using EvreTix.Model;
 
 public partial class User_Info_JobsView : System.Web.UI.Page

@@ -1,10 +1,4 @@
 using System;
-using System.Data.SqlClient;
-using System.Data.OleDb;
-using System.IO.IsolatedStorage;
-using System.Net.Mail;
-using System.Web.Mail;
-using System.Web.Management;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
