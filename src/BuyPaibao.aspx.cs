@@ -32,7 +32,6 @@ public partial class User_Info_BuyPaibao : System.Web.UI.Page
         M_UserInfo mu = ull.GetLogin();
         Label1.Text = mu.Purse.ToString();
         Label2.Text = mu.DummyPurse.ToString();
-        LblSiteName.Text = EvreTix.Components.SiteConfig.SiteInfo.SiteName;
         lblUserName.Text = mu.UserName;
     }
     protected void EBtnSubmit_Click(object sender, EventArgs e)
@@ -45,8 +44,7 @@ public partial class User_Info_BuyPaibao : System.Web.UI.Page
         }
         int id = DataConverter.CLng(Request.Form["hiden"]);
         M_Package p = pll.GetSelect(id);
-        double bili = DataConverter.CDouble(p.Ito) / DataConverter.CDouble(p.Tform);
-        int Money = DataConverter.CLng(p.Tform) * num;//需要的钱
+        int Money = p.Tform * num;//需要的钱
         int WebMoney = p.Ito * num;//充值多少钱
         M_UserInfo mu = ull.GetLogin();
         if ((mu.Purse - Money) >= 0)

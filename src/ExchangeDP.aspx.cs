@@ -63,7 +63,7 @@ public partial class User_Info_ExchangeDP : System.Web.UI.Page
                 M_CompleteHistory ComTransaction = new M_CompleteHistory();
                 ComTransaction.AddTime = DateTime.Now;
                 ComTransaction.CouType = "充值";
-                ComTransaction.BidPrice = (double)dummypurse_I;
+                ComTransaction.BidPrice = dummypurse_I;
                 ComTransaction.BidType = 1;
                 ComTransaction.ComeType = 0;
                 ComTransaction.Remark = "使用" + exp + "元充值" + dummypurse_I + "宝点";

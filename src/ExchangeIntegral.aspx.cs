@@ -27,7 +27,7 @@ public partial class User_Info_ExchangeIntegral : System.Web.UI.Page
             LblUser.Text = mu.UserName;
             LblBalance.Text = mu.Purse.ToString() + "元";
             LblUserExp.Text = mu.UserExp.ToString();
-            bool IsUsePointConvert = SiteConfig.UserConfig.PointExp == 0 || SiteConfig.UserConfig.PointMoney ==0 ? false : true;
+            bool IsUsePointConvert = SiteConfig.UserConfig.PointExp != 0 && SiteConfig.UserConfig.PointMoney != 0;
             if (IsUsePointConvert)
             {
                 LblExpRate.Text = SiteConfig.UserConfig.PointExp + "分/" + SiteConfig.UserConfig.PointMoney + "元";

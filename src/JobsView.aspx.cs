@@ -36,7 +36,7 @@ public partial class User_Info_JobsView : System.Web.UI.Page
             HdnModelID.Value = ModelID.ToString();
             string str = bgp.GetGroupModel(mu.GroupID);
             string list = "";
-            if ((str != null) && (str != string.Empty))
+            if (!string.IsNullOrEmpty(str))
             {
                 string[] strArray = str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < strArray.Length; i++)
@@ -50,7 +50,7 @@ public partial class User_Info_JobsView : System.Web.UI.Page
                         }
                         else
                         {
-                            list = list + "<li><a href=\"" + "ModelInfoList.aspx?ModelID=" + modelById.ModelID.ToString() + "\">" + modelById.ModelName + "</a></li>";
+                            list = list + "<li><a href=\"ModelInfoList.aspx?ModelID=" + modelById.ModelID.ToString() + "\">" + modelById.ModelName + "</a></li>";
                         }
                     }
                     else if (modelById.ModelID == ModelID)
@@ -59,7 +59,7 @@ public partial class User_Info_JobsView : System.Web.UI.Page
                     }
                     else
                     {
-                        list = list + "<li><a href=\"" + "EditModelInfo.aspx?ModelID=" + modelById.ModelID.ToString() + "\">" + modelById.ModelName + "</a></li>";
+                        list = list + "<li><a href=\"EditModelInfo.aspx?ModelID=" + modelById.ModelID.ToString() + "\">" + modelById.ModelName + "</a></li>";
                     }
                 }
             }
@@ -71,13 +71,12 @@ public partial class User_Info_JobsView : System.Web.UI.Page
                 id = 0;
             }
 
-            DataTable dtInfo = new DataTable();
             DataTable dt = this.ShowGrid();//显示字段
             int modelFieldCount = dt.Rows.Count;//显示的字段个数
             int haveValueModelFieldCount = 0;//有内容的字段个数
 
-            dtInfo = buser.GetUserModeInfo(modelConfig.TableName, id, 999);
-            DataTable dataTable = bfield.SelectTableName(modelConfig.TableName, "id=" + id + "");
+            DataTable dtInfo = buser.GetUserModeInfo(modelConfig.TableName, id, 999);
+            DataTable dataTable = bfield.SelectTableName(modelConfig.TableName, "id=" + id);
             if (dtInfo != null && dtInfo.Rows.Count > 0 && DataConverter.CLng(dtInfo.Rows[0]["UserID"]) == mu.UserID)
             {
                 foreach (DataColumn dataColumn in dtInfo.Columns)
@@ -109,12 +108,6 @@ public partial class User_Info_JobsView : System.Web.UI.Page
         {
             if (DataConverter.CBool(row["IsView"].ToString()))
             {
-                BoundField column = new BoundField();
-                column.HeaderText = row["FieldAlias"].ToString();
-                column.DataField = row["FieldName"].ToString();
-                column.HeaderStyle.HorizontalAlign = HorizontalAlign.Center;
-                column.ItemStyle.HorizontalAlign = HorizontalAlign.Left;
-                column.HtmlEncode = false;
                 viewDt.ImportRow(row);
             }
         }

@@ -42,7 +42,7 @@ public partial class User_Info_Jobview : System.Web.UI.Page
                 for (int i = 0; i < arry.Length; i++)
                 {
                     M_ModelInfo mim2 = bmodel.GetModelById(DataConverter.CLng(arry[i]));
-                    if (mim2.MultiFlag == true)//如果多次添加
+                    if (mim2.MultiFlag)//如果多次添加
                     {
                         //该模型的标记
                         if (mim2.ModelID == ModelID)
@@ -76,12 +76,11 @@ public partial class User_Info_Jobview : System.Web.UI.Page
             {
                 ID = 0;
             }
-            DataTable dt = new DataTable();
             DataTable dt1 = ShowGrid();
             int count = dt1.Rows.Count;//第一个表的数据数量
             int num = 0;//通用表字段的数量
 
-            dt = buser.GetUserModeInfo(mim.TableName, mu.UserID, 0);
+            DataTable dt = buser.GetUserModeInfo(mim.TableName, mu.UserID, 0);
             if (dt != null)
             {
                 if (dt.Rows.Count > 0)
@@ -93,7 +92,7 @@ public partial class User_Info_Jobview : System.Web.UI.Page
                         {
                             //如果该字段存在且值不为空
                             if (dc.ColumnName == dr["FieldName"].ToString()
-                                && string.IsNullOrEmpty(dt.Rows[0][dc.ColumnName].ToString()) == false)
+                                && !string.IsNullOrEmpty(dt.Rows[0][dc.ColumnName].ToString()))
                             {
                                 num = num + 1;//修改通用表字段的数量
                             }
@@ -103,11 +102,11 @@ public partial class User_Info_Jobview : System.Web.UI.Page
                     DetailsView1.DataBind();
                     float n = DataConverter.CFloat(num) / Math.Max(DataConverter.CFloat(count), 1) * 100;
                     Label5.Text = "信息添加比例为" + n.ToString("f2") + "%";
-                    Label1.Text = "<a href=\"" + ("EditModelInfo.aspx?ModelID=" + HdnModelID.Value.ToString()) + "\">修改</a>";
+                    Label1.Text = "<a href=\"EditModelInfo.aspx?ModelID=" + HdnModelID.Value + "\">修改</a>";
                 }
                 else
                 {
-                    Label1.Text = "<a href=\"" + ("EditModelInfo.aspx?ModelID=" + HdnModelID.Value.ToString()) + "\">添加</a>";
+                    Label1.Text = "<a href=\"EditModelInfo.aspx?ModelID=" + HdnModelID.Value + "\">添加</a>";
                 }
 
             }

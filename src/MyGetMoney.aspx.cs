@@ -145,23 +145,13 @@ public partial class User_Info_MyGetMoney : System.Web.UI.Page
     private void Bind()
     {
         int currentpage;
-
-        int CurrentPage;
         if (Request.Form["DropDownList1"] != null)
         {
-            CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
+            currentpage = DataConverter.CLng(Request.Form["DropDownList1"]);
         }
         else
         {
-            CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
-        }
-        if (CurrentPage == 0)
-        {
-            currentpage = 0;
-        }
-        else
-        {
-            currentpage = CurrentPage;
+            currentpage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
         }
         if (currentpage <= 0)
         {
@@ -195,7 +185,6 @@ public partial class User_Info_MyGetMoney : System.Web.UI.Page
             repf.DataBind();
             Allnum.Text = dt.Rows.Count.ToString();
             int Pagecountnum = objPds1.PageCount;   //总共有多少页
-            int CurrentPageIndex = objPds1.CurrentPageIndex;  //当前页小计
             int Uppage = currentpage - 1; //上一页
             int Nextpagenum = currentpage + 1;  //下一页
             int Endpagnum = Pagecountnum;  //尾页

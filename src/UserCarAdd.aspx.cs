@@ -17,8 +17,7 @@ public partial class User_Info_UserCarAdd : System.Web.UI.Page
         int txtPunch = DataConverter.CLng(Request.QueryString["txtPunch"]);
         if (txtPunch > 0)
         {
-            bool res = buser.UpdatePunch(buser.GetLogin().UserID, txtPunch);
-            if (res == true)
+            if (buser.UpdatePunch(buser.GetLogin().UserID, txtPunch))
             {
                 Response.Write("添加成功");
             }

@@ -49,7 +49,7 @@ public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
                     }
                 }
                 txtMobile.Text = MUR.MobileNum;
-                isDefault.Checked = MUR.isDefault == 0 ? true : false;
+                isDefault.Checked = MUR.isDefault == 0;
                 txtmail.Text = MUR.Email;
             }
             else
@@ -78,7 +78,7 @@ public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
             return;
         }
         M_UserRecei MRR = new M_UserRecei();
-        MRR.isDefault = isDefault.Checked == true ? 0 : 1;
+        MRR.isDefault = isDefault.Checked ? 0 : 1;
         MRR.MobileNum = txtMobile.Text;
         MRR.phone = phoneSection.Text + "-" + phone.Text;
         MRR.Provinces = ddlProvince.SelectedItem.Text + " " + ddlCity.SelectedItem.Text;

@@ -38,8 +38,8 @@ namespace EvreTix.WebSite.User
                 LblUserPoint.Text = mu.UserPoint.ToString() + PointUnit;
                 LblBalance.Text = mu.Purse.ToString() + "元";
                 LblUserExp.Text = mu.UserExp.ToString();
-                bool IsusebalancePointConvert = SiteConfig.UserConfig.MoneyExchangePointByMoney == 0 || SiteConfig.UserConfig.MoneyExchangePointByPoint == 0 ? false : true;
-                bool IsUseexpPointConvert = SiteConfig.UserConfig.UserExpExchangePointByExp == 0 || SiteConfig.UserConfig.UserExpExchangePointByPoint == 0 ? false : true;
+                bool IsusebalancePointConvert = SiteConfig.UserConfig.MoneyExchangePointByMoney != 0 && SiteConfig.UserConfig.MoneyExchangePointByPoint != 0;
+                bool IsUseexpPointConvert = SiteConfig.UserConfig.UserExpExchangePointByExp != 0 && SiteConfig.UserConfig.UserExpExchangePointByPoint != 0;
 
                 if (!IsusebalancePointConvert && !IsUseexpPointConvert)
                 {

@@ -57,7 +57,7 @@ namespace EvreTix.WebSite.User
             for (int i = 0; i < Egv.Rows.Count; i++)
             {
                 CheckBox cb = (CheckBox)Egv.Rows[i].FindControl("chkSel");
-                if (CheckBox2.Checked) cb.Checked = true; else cb.Checked = false;
+                cb.Checked = CheckBox2.Checked;
             }
         }
         /// <summary>
