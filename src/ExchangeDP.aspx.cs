@@ -27,8 +27,8 @@ public partial class User_Info_ExchangeDP : System.Web.UI.Page
             this.LblUser.Text = myuser.UserName;
             this.LblBalance.Text = myuser.Purse + "元";
             this.LblUserExp.Text = myuser.DummyPurse.ToString();
-            bool f = SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney != 0 && SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse != 0;
-            if (f)
+            bool IsUseDummyPurseConvert = SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney != 0 && SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse != 0;
+            if (IsUseDummyPurseConvert)
             {
                 LblExpRate.Text = "资金" + SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney + "元/虚拟钱包" + SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse + "元";
             }
@@ -42,31 +42,31 @@ public partial class User_Info_ExchangeDP : System.Web.UI.Page
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
         M_UserInfo myuser = buser.GetLogin();
-        double exp = DataConverter.CDouble(TxtExp.Text);
-        if (exp > 0 && myuser.Purse >= exp)
+        double money = DataConverter.CDouble(TxtExp.Text);
+        if (money > 0 && myuser.Purse >= money)
         {
-            double dummypurse_I = exp * SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse / SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney;
-            myuser.Purse = myuser.Purse - exp;
-            myuser.DummyPurse = myuser.DummyPurse + dummypurse_I;
+            double dummyPurse = money * SiteConfig.UserConfig.MoneyExchangeDummyPurseByDummyPurse / SiteConfig.UserConfig.MoneyExchangeDummyPurseByMoney;
+            myuser.Purse = myuser.Purse - money;
+            myuser.DummyPurse = myuser.DummyPurse + dummyPurse;
             if (buser.UpDateUser(myuser))
             {
                 M_UserExpDomP uepHis = new M_UserExpDomP();
                 uepHis.UserID = myuser.UserID;
                 uepHis.Operator = myuser.UserID;
                 uepHis.OperatorIP = Request.UserHostAddress;
-                uepHis.Score = 0 - (int)exp;
+                uepHis.Score = 0 - (int)money;
                 uepHis.HisTime = System.DateTime.Now;
-                uepHis.Detail = "使用资金" + exp + "元兑换虚拟钱包金额" + dummypurse_I + "元金额";
+                uepHis.Detail = "使用资金" + money + "元兑换虚拟钱包金额" + dummyPurse + "元金额";
                 B_History.GetInsert(uepHis);
                 //写消费记录
                 B_CompleteHistory BCom = new B_CompleteHistory();
                 M_CompleteHistory ComTransaction = new M_CompleteHistory();
                 ComTransaction.AddTime = DateTime.Now;
                 ComTransaction.CouType = "充值";
-                ComTransaction.BidPrice = dummypurse_I;
+                ComTransaction.BidPrice = dummyPurse;
                 ComTransaction.BidType = 1;
                 ComTransaction.ComeType = 0;
-                ComTransaction.Remark = "使用" + exp + "元充值" + dummypurse_I + "宝点";
+                ComTransaction.Remark = "使用" + money + "元充值" + dummyPurse + "宝点";
                 ComTransaction.UserId = buser.GetLogin().UserID;
                 BCom.GetInsert(ComTransaction);
                 function.WriteSuccessMsg("使用资金兑换虚拟钱包金额成功！", "/User/Info/UserInfo.aspx");

@@ -261,13 +261,13 @@ public partial class User_Info_MyGetMoney : System.Web.UI.Page
     protected void btnRe_Click(object sender, EventArgs e)
     {
         M_UserInfo mu = buser.GetLogin();
-        double fMuNey = GetIncome(binv.GetSelecByResetAndUser(0, mu.UserID, 1));
-        bool b = buser.AddPurse(mu.UserID, fMuNey);
+        double rebate = GetIncome(binv.GetSelecByResetAndUser(0, mu.UserID, 1));
+        bool b = buser.AddPurse(mu.UserID, rebate);
         M_UserExpDomP mex = new M_UserExpDomP();
         mex.UserID = mu.UserID;
         mex.Operator = 0;
-        mex.Detail = "推广返利增加资金:" + fMuNey;
-        mex.Score = fMuNey;
+        mex.Detail = "推广返利增加资金:" + rebate;
+        mex.Score = rebate;
         mex.OperatorIP = Request.UserHostAddress;
         mex.HisTime = System.DateTime.Now;
         if (b)
@@ -281,7 +281,7 @@ public partial class User_Info_MyGetMoney : System.Web.UI.Page
             }
             else
             {
-                buser.AddPurse(mu.UserID, -fMuNey);
+                buser.AddPurse(mu.UserID, -rebate);
                 ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('转入失败!')</script>");
             }
         }

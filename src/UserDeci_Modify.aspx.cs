@@ -10,7 +10,7 @@ using EvreTix.Common;
 public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
 {
     City ct = new City();
-    B_User ut = new B_User();
+    B_User buser = new B_User();
     B_UserRecei buserr = new B_UserRecei();
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -20,7 +20,7 @@ public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
             GetPage();
             hfid.Value = ID.ToString();
             M_UserRecei MUR = buserr.GetSelect(ID);
-            if (MUR != null && MUR.ID > 0 && MUR.UserID == ut.GetLogin().UserID)
+            if (MUR != null && MUR.ID > 0 && MUR.UserID == buser.GetLogin().UserID)
             {
                 Label1.Text = "修改地址薄";
                 Button1.Text = "修改地址薄";
@@ -84,7 +84,7 @@ public partial class User_Info_UserDeci_Modify : System.Web.UI.Page
         MRR.Provinces = ddlProvince.SelectedItem.Text + " " + ddlCity.SelectedItem.Text;
         MRR.ReceivName = txtName.Text;
         MRR.Street = txtAddress.Text;
-        MRR.UserID = ut.GetLogin().UserID;
+        MRR.UserID = buser.GetLogin().UserID;
         MRR.Zipcode = txtZipCode.Text;
         MRR.ID = ID;
         MRR.Email = txtmail.Text;

@@ -30,14 +30,14 @@ public partial class User_Info_UserDeducExp : System.Web.UI.Page
                             }
                             else
                             {
-                                dow(mu.UserID, mnode.DeducUserExp);
+                                Download(mu.UserID, mnode.DeducUserExp);
                                 return;
                             }
                         }
                     }
                     else
                     {
-                        dow(0, 0);
+                        Download(0, 0);
                         return;
                     }
                 }
@@ -56,7 +56,7 @@ public partial class User_Info_UserDeducExp : System.Web.UI.Page
     /// <summary>
     /// 文件下载（~/UploadFiles/ 里的文件），下载时扣除用户的积分
     /// </summary>
-    private void dow(int userID, int exp)
+    private void Download(int userID, int exp)
     {
         string url = Request.QueryString["Url"];
         if (!string.IsNullOrEmpty(url))

@@ -29,8 +29,8 @@ namespace EvreTix.WebSite.User.Info
                     function.WriteErrMsg("缺少必要参数！", "ExpHis.aspx");
                     return;
                 }
-                M_UserExpHis edhi = B_History.GetExpHis(ID);
-                if (edhi.UserID == mu.UserID) RepNodeBind(edhi);
+                M_UserExpHis expHis = B_History.GetExpHis(ID);
+                if (expHis.UserID == mu.UserID) RepNodeBind(expHis);
 
             }
 

@@ -19,15 +19,15 @@ namespace EvreTix.WebSite.User.Info
                 EvreTix.Model.M_UserInfo mu = buser.GetLogin();
                 Label2.Text = SiteConfig.SiteInfo.SiteName;
                 Label1.Text = mu.UserName;
-                int philid = DataConverter.CLng(Request.QueryString["PID"]);
-                if (philid <= 0)
+                int id = DataConverter.CLng(Request.QueryString["PID"]);
+                if (id <= 0)
                 {
                     function.WriteErrMsg("缺少必要参数！", "ExpHis.aspx");
                     return;
                 }
                 else
                 {
-                    EvreTix.Model.M_ValidityPeriod mvinfo = B_History.GetPeriodHis(philid);
+                    EvreTix.Model.M_ValidityPeriod mvinfo = B_History.GetPeriodHis(id);
                     if (mvinfo.UserID == mu.UserID) RepNodeBind(mvinfo);
                 }
             }
